@@ -1,0 +1,35 @@
+using System;
+
+namespace CysaRio.CoreLogic.Entities
+{
+	/// <summary>
+	/// A flat row holder filled by DynamicListExtender.DataRowToPaymentPlanListItem, with one
+	/// property per column of the same name.
+	/// </summary>
+	public class PaymentPlanListItem
+	{
+		public virtual int PaymentPlanListId { get; set; }
+
+		public virtual int ProgramId { get; set; }
+
+		public virtual string Code { get; set; }
+
+		public virtual string Description { get; set; }
+
+		public virtual bool IsEft { get; set; }
+
+		public virtual int NumberOfPayments { get; set; }
+
+		public virtual int FirstDueDays { get; set; }
+
+		public virtual decimal DownPayment { get; set; }
+
+		public virtual DateTime DateAdded { get; set; }
+
+		public virtual DateTime LastModified { get; set; }
+
+		public virtual bool IsPaidInFull { get; set; }
+
+		public virtual int Term { get; set; }
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using CysaRio.Framework.Entities;
+
+namespace CysaRio.CoreLogic.Entities
+{
+  /// <summary>
+  /// Prior insurance cover held before this quote. There is at most one per quote, through
+  /// Quote.PriorInsurance.
+  /// </summary>
+  public class PriorInsurance : IPriorInsurance
+  {
+    public virtual int PriorInsuranceId { get; set; }
+    public virtual int QuoteId { get; set; }
+    public virtual DateTime DateAdded { get; set; }
+    public virtual DateTime LastModified { get; set; }
+    public virtual bool IsDeleted { get; set; }
+        public virtual string CarrierName { get; set; }
+        public virtual int LapseDays { get; set; }
+        /// <summary>
+        /// Paired with LapseDays, which is stored rather than computed from this date.
+        /// </summary>
+        public virtual DateTime ExpirationDate { get; set; }
+        public virtual string BiLimit { get; set; }
+        public virtual string PdLimit { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using CysaRio.Framework.Entities;
+
+namespace CysaRio.CoreLogic.Entities
+{
+  /// <summary>
+  /// A numbered revision of a program, taking effect from EffectiveDate.
+  /// </summary>
+  public class ProgramVersion : IProgramVersion
+  {
+    public virtual int ProgramVersionId { get; set; }
+    public virtual int ProgramId { get; set; }
+    public virtual int VersionNumber { get; set; }
+    public virtual DateTimeOffset EffectiveDate { get; set; }
+    public virtual DateTime DateAdded { get; set; }
+    public virtual DateTime LastModified { get; set; }
+  }
+}
