@@ -293,19 +293,18 @@ namespace CysaRio.CoreLogic.Persistence
 
         public int InsertProducer(IProducer producer)
         {
-            // Password is passed to the provider exactly as it is held on the producer.
-            producer.ProducerId = Layer.InsertProducer(producer.AgencyId, producer.OfficeId, producer.AuthorityProfileId, producer.ProducerCode, producer.CellPhone, producer.OfficePhone, producer.Email, producer.IsEnabled, producer.IsDeleted, producer.IsDefaultProducer, producer.Login, producer.Password);
+            producer.ProducerId = Layer.InsertProducer(producer.AgencyId, producer.OfficeId, producer.AuthorityProfileId, producer.ProducerCode, producer.CellPhone, producer.OfficePhone, producer.Email, producer.IsEnabled, producer.IsDeleted, producer.IsDefaultProducer, producer.Login, Encrypt(producer.Password));
             return producer.ProducerId;
         }
 
         public void UpdateProducer(IProducer producer)
         {
-            Layer.UpdateProducer(producer.ProducerId, producer.AgencyId, producer.OfficeId, producer.AuthorityProfileId, producer.ProducerCode, producer.CellPhone, producer.OfficePhone, producer.Email, producer.IsEnabled, producer.IsDeleted, producer.IsDefaultProducer, producer.Login, producer.Password);
+            Layer.UpdateProducer(producer.ProducerId, producer.AgencyId, producer.OfficeId, producer.AuthorityProfileId, producer.ProducerCode, producer.CellPhone, producer.OfficePhone, producer.Email, producer.IsEnabled, producer.IsDeleted, producer.IsDefaultProducer, producer.Login, Encrypt(producer.Password));
         }
 
         public IProducer SelectProducer(int producerId, string producerCode, int? agencyId, int? officeId)
         {
-            DataTable dt = Layer.SelectProducer(producerId, producerCode, agencyId, officeId); ;
+            DataTable dt = Layer.SelectProducer(producerId, producerCode, officeId, agencyId); ;
             // Only the first matching row is built. Null is returned when nothing matches.
             if (dt.IsNullOrEmpty()) return null;
 

@@ -209,7 +209,7 @@ namespace CysaRio.CoreLogic.Providers
             using (var cmd = NewSproc("Portal.SelectAgencyOfficesByAgencyId"))
             {
                 if (agentId > 0)
-                    AddParameter(cmd, "@OfficeId", SqlDbType.Int, agentId);
+                    AddParameter(cmd, "@AgencyId", SqlDbType.Int, agentId);
                 return FillTable(cmd);
             }
         }

@@ -26,9 +26,9 @@ namespace CysaRio.CoreLogic.Services
         public virtual IServiceResponse SaveAgency(IServiceRequest request)
         {
             // request.Data is bound at run time, so member names must match the payload's exact
-            // casing; a missing member or an incompatible result type throws at this line, while a
-            // null result passes the cast unchanged.
-            IAgency Agency = (IAgency)persistence.SaveAgency(request.Data.Agency);
+            // casing; a missing member throws at this line.
+            IAgency Agency = request.Data.Agency;
+            persistence.SaveAgency(Agency);
             IServiceResponse response = new ServiceResponse();
             response.Data.Agency = Agency;
             response.Success = true;
@@ -54,7 +54,8 @@ namespace CysaRio.CoreLogic.Services
 
         public virtual IServiceResponse SaveAgencyOffice(IServiceRequest request)
         {
-            IAgencyOffice AgencyOffice = (IAgencyOffice)persistence.SaveAgencyOffice(request.Data.AgencyOffice);
+            IAgencyOffice AgencyOffice = request.Data.AgencyOffice;
+            persistence.SaveAgencyOffice(AgencyOffice);
             IServiceResponse response = new ServiceResponse();
             response.Data.AgencyOffice = AgencyOffice;
             response.Success = true;
@@ -100,7 +101,8 @@ namespace CysaRio.CoreLogic.Services
 
         public virtual IServiceResponse SaveProducer(IServiceRequest request)
         {
-            IProducer Producer = (IProducer)persistence.SaveProducer(request.Data.Producer);
+            IProducer Producer = request.Data.Producer;
+            persistence.SaveProducer(Producer);
             IServiceResponse response = new ServiceResponse();
             response.Data.Producer = Producer;
             response.Success = true;
@@ -152,7 +154,7 @@ namespace CysaRio.CoreLogic.Services
 
         public virtual IServiceResponse SelectProducersByOfficeId(IServiceRequest request)
         {
-            List<IProducer> Producer = (List<IProducer>)persistence.SelectProducersByAgencyId(request.Data.officeid);
+            List<IProducer> Producer = (List<IProducer>)persistence.SelectProducersByOfficeId(request.Data.officeid);
             IServiceResponse response = new ServiceResponse();
             response.Data.Producer = Producer;
             response.Success = true;

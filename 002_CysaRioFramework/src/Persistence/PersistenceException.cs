@@ -1,0 +1,11 @@
+using System;
+
+namespace CysaRio.Framework.Persistence
+{
+    public class PersistenceException : Exception
+    {
+        public PersistenceException(string message) : base(message)
+        {
+        }
+    }
+}

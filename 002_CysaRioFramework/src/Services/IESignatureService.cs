@@ -1,0 +1,9 @@
+namespace CysaRio.Framework.Services
+{
+    public interface IESignatureService
+    {
+        IServiceResponse GetSignatures(IServiceRequest request);
+
+        IServiceResponse InsertESignature(IServiceRequest request);
+    }
+}

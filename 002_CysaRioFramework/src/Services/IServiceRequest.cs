@@ -1,0 +1,7 @@
+namespace CysaRio.Framework.Services
+{
+    public interface IServiceRequest
+    {
+        dynamic Data { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CysaRio.Framework.Services
+{
+    public interface IServiceResponse
+    {
+        dynamic Data { get; set; }
+
+        bool Success { get; set; }
+    }
+}

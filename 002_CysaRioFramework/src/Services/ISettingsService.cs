@@ -1,0 +1,7 @@
+namespace CysaRio.Framework.Services
+{
+    public interface ISettingsService
+    {
+        T GetSetting<T>(string key);
+    }
+}
