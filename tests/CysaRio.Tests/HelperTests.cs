@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using CysaRio.CoreLogic.Persistence;
+using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
 using CysaRio.Helpers.Encryption;
 using Xunit;
@@ -44,8 +45,8 @@ namespace CysaRio.Tests
         [Fact]
         public void CachedEntriesExpireAndBypassCacheSkipsThem()
         {
-            var first = new ReportHistoryPersistence();
-            var second = new ReportHistoryPersistence();
+            var first = (AbstractPersistence)Loaded.Locator.GetService<IReportHistoryPersistence>();
+            var second = (AbstractPersistence)Loaded.Locator.GetService<IReportHistoryPersistence>();
             first.ToCache("report", "text");
 
             Assert.Equal("text", second.FromCache<string>("report"));

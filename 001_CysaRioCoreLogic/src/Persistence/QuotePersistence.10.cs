@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 
 using CysaRio.Helpers;
-using CysaRio.Helpers.Web;
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;

@@ -1,7 +1,6 @@
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
-using CysaRio.Framework.ProcedureSupport;
 using CysaRio.Helpers;
 using System.Data;
 using System.Data.SqlClient;

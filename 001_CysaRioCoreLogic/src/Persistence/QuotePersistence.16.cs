@@ -6,7 +6,6 @@ using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
 using CysaRio.Framework;
-using CysaRio.Framework.Logging;
 
 #endregion using
 

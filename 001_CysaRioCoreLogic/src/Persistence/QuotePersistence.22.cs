@@ -22,7 +22,7 @@ namespace CysaRio.CoreLogic.Persistence
 			// Each value is read dynamically, so a type mismatch surfaces only at run time.
 			if (!row.IsNullOrMissing("BankAccountId")) result.BankAccountId = dRow.BankAccountId;
 			if (!row.IsNullOrMissing("QuoteId")) result.QuoteId = dRow.QuoteId;
-			if (!row.IsNullOrMissing("Name On Account")) result.NameOnAccount = dRow.NameOnAccount;
+			if (!row.IsNullOrMissing("NameOnAccount")) result.NameOnAccount = dRow.NameOnAccount;
 			if (!row.IsNullOrMissing("RoutingNumber")) result.RoutingNumber = dRow.RoutingNumber;
 			if (!row.IsNullOrMissing("AccountNumber")) result.AccountNumber = dRow.AccountNumber;
 			if (!row.IsNullOrMissing("LastModified")) result.LastModified = dRow.LastModified;

@@ -1,7 +1,4 @@
-using CysaRio.Framework.Constants;
 using CysaRio.Framework.Entities;
-using CysaRio.Framework.FilterObjects;
-using CysaRio.Framework.Managers;
 using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
 using System;

@@ -1,11 +1,9 @@
 using System.Data;
 
-using CysaRio.Framework.Specialized;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework;
 using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
-using CysaRio.Framework.Database;
 
 namespace CysaRio.CoreLogic.Persistence
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using CysaRio.Framework;
-using CysaRio.Framework.Epi;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Entities;
 using CysaRio.Helpers;

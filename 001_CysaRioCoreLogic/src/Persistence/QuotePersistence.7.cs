@@ -1,8 +1,5 @@
 using CysaRio.Framework;
-using CysaRio.Framework.Common;
 using CysaRio.Framework.Entities;
-using CysaRio.Framework.Entities.ClassExtensions;
-using CysaRio.Framework.Entities.Filters;
 using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
 using System;

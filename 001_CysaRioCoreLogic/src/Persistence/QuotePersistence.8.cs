@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using CysaRio.Framework;
 using CysaRio.Framework.Persistence;
-using CysaRio.Framework.Search;
 using CysaRio.Framework.Entities;
 using CysaRio.Helpers;
 

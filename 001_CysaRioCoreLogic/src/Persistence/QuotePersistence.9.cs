@@ -1,7 +1,6 @@
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Enums;
-using CysaRio.Framework.Modules;
 using CysaRio.Framework.Persistence;
 using System;
 using System.Data;

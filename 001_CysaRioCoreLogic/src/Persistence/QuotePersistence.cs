@@ -8,9 +8,7 @@ using CysaRio.Framework.Providers;
 using CysaRio.Framework.Persistence;
 
 using CysaRio.Helpers;
-using CysaRio.Helpers.Validation;
 
-using CysaRio.Helpers.Caching;
 using CysaRio.Helpers.Encryption;
 
 
@@ -19,21 +17,8 @@ namespace CysaRio.CoreLogic.Persistence
     /// <summary>
     /// Quote persistence class.
     /// </summary>	
-    public class QuotePersistence : AbstractPersistence, IQuotePersistence
+    public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
     {
-        #region "Instance Variables"
-
-
-        public readonly IServiceLocator Locator;
-
-        /// <summary>
-        /// Protected member variable providing access to the
-        /// existing IQuoteDataProvider instance.
-        /// </summary>
-        protected IQuoteDataProvder _layer;
-
-        #endregion "Instance Variables"
-
         public override string CacheKey
         {
             // This is a fixed key that identifies this persistence in the cache.
@@ -44,20 +29,6 @@ namespace CysaRio.CoreLogic.Persistence
         {
             // Cache lifetime is in minutes, by the property name.
             get { return 15; }
-        }
-
-        /// <summary>
-        /// Provides lazy access to the IQuoteDataProvider instance.
-        /// </summary>
-        public virtual IQuoteDataProvder Layer
-        {
-            get
-            {
-                // The provider is resolved on first use and reused afterwards, so every save in
-                // one transaction goes through the same instance.
-                if (_layer == null) _layer = Locator.GetService<IQuoteDataProvder>();
-                return _layer;
-            }
         }
 
         #region "Protected: Methods"
