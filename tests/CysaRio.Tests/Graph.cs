@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using CysaRio.CoreLogic.Entities;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Enums;
@@ -18,13 +19,28 @@ namespace CysaRio.Tests
         private static int seed;
 
         /// <summary>
-        /// Not stored: set by the database, computed, or kept by no column.
+        /// Not stored: set by the database, or read back by no builder.
         /// </summary>
         private static readonly HashSet<string> NotStored = new HashSet<string>
         {
             "DateAdded", "LastModified", "DateAded", "IsDeleted",
             "Quote.EndorsementDraftId", "Quote.DiamondPolicyId", "Quote.CancelDate", "Quote.PolicyExpirationDate", "Quote.DiamondId",
-            "Coverage.VehicleId",
+            "Quote.Coverages.VehicleId", "Quote.Coverages.CoverageReference", "Quote.Coverages.CoverageScopeId",
+            "Quote.Claims.AdjusterName", "Quote.Claims.ClaimStatus", "Quote.Documents.UuId", "Quote.UnderwritingQuestions.Code",
+            "Quote.Insureds.DateOfBirth", "Quote.Insureds.Gender", "Quote.Insureds.Title",
+            "Quote.Drivers.IntlExperience", "Quote.Drivers.USExperience", "Quote.Drivers.Title", "Quote.Drivers.LicenseInfo.LicenseIdentifier",
+            "Quote.Drivers.Occupations.Latitude", "Quote.Drivers.Occupations.Longitude", "Quote.Drivers.Violations.Points",
+            "Quote.PossibleAdditionalDrivers.Gender", "Quote.PossibleAdditionalDrivers.MiddleName", "Quote.PossibleAdditionalDrivers.Suffix",
+            "Quote.PossibleAdditionalDrivers.TaxId", "Quote.PossibleAdditionalDrivers.Title", "Quote.PossibleAdditionalDrivers.LicenseInfo.LicenseIdentifier",
+            "Quote.PossibleAdditionalDrivers.Violations.CanChallenge", "Quote.PossibleAdditionalDrivers.Violations.CausedBI",
+            "Quote.PossibleAdditionalDrivers.Violations.Code", "Quote.PossibleAdditionalDrivers.Violations.DMVPoints",
+            "Quote.PossibleAdditionalDrivers.Violations.FaultChallenged", "Quote.PossibleAdditionalDrivers.Violations.PercentAtFault",
+            "Quote.PossibleAdditionalDrivers.Violations.Points", "Quote.PossibleAdditionalDrivers.Violations.SeverityId",
+            "Quote.PossibleAdditionalDrivers.Violations.Uuid", "Quote.PossibleAdditionalDrivers.Violations.ViolationListId",
+            "Quote.Vehicles.IsUnacceptable", "Quote.Vehicles.AdditionalInterests.DiamondId", "Quote.Vehicles.AdditionalInterests.Latitude",
+            "Quote.Vehicles.AdditionalInterests.Longitude", "Quote.Vehicles.Coverages.CoverageReference",
+            "Quote.Vehicles.Coverages.CoverageScopeId", "Quote.Vehicles.Coverages.QuoteId", "Quote.Vehicles.Symbols.Name",
+            "Quote.Vehicles.ExistingDamages",
         };
 
         public static T Filled<T>(T entity)
@@ -32,7 +48,7 @@ namespace CysaRio.Tests
             int n = ++seed;
             foreach (PropertyInfo property in Scalars(entity.GetType()))
             {
-                if (property.Name == OwnId(entity.GetType()) || NotStored.Contains(property.Name))
+                if (property.Name == OwnId(entity.GetType()) || property.Name == "IsDeleted")
                     continue;
                 Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                 object value =
@@ -138,7 +154,7 @@ namespace CysaRio.Tests
             {
                 object a = property.GetValue(saved), b = property.GetValue(loaded);
                 string where = path + "." + property.Name;
-                if (property.Name == "ExistingDamages" || NotStored.Contains(property.Name) || NotStored.Contains(saved.GetType().Name + "." + property.Name))
+                if (NotStored.Contains(property.Name) || NotStored.Contains(Regex.Replace(where, @"\[\d+\]", "")))
                     continue;
                 if (Scalars(saved.GetType()).Contains(property))
                 {

@@ -22,21 +22,29 @@ namespace CysaRio.Tests
         public void AProgramGetsItsOwnRowsOrElseThoseOfProgramZero()
         {
             int own = new Random().Next(1000, 1000000), other = own + 1;
-            Db.Scalar("INSERT INTO portal.bodytypes (programid, description) VALUES (0, 'Sedan'), (0, 'Coupe'), (@p0, 'Van')", own);
+            string tag = Guid.NewGuid().ToString("N");
+            Db.Scalar("INSERT INTO portal.bodytypes (programid, description) VALUES (0, 'Sedan' || @p1), (@p0, 'Van' || @p1)", own, tag);
 
-            Assert.Equal(new[] { "Van" }, Descriptions(lookups.GetBodyTypes(own)));
-            Assert.Equal(new[] { "Coupe", "Sedan" }, Descriptions(lookups.GetBodyTypes(other)));
+            Assert.Equal(new[] { "Van" + tag }, Descriptions(lookups.GetBodyTypes(own)));
+            List<string> fallback = Descriptions(lookups.GetBodyTypes(other));
+            Assert.Contains("Sedan" + tag, fallback);
+            Assert.Equal(Convert.ToInt32(Db.Scalar("SELECT count(*) FROM portal.bodytypes WHERE programid = 0")), fallback.Count);
 
             Db.Scalar("INSERT INTO portal.bodytypes (programid, description) VALUES (@p0, 'Truck')", own);
-            Assert.Equal(new[] { "Van" }, Descriptions(lookups.GetBodyTypes(own)));
+            Assert.Equal(new[] { "Van" + tag }, Descriptions(lookups.GetBodyTypes(own)));
         }
 
         [Fact]
         public void ASharedListReturnsTheWholeTable()
         {
-            Db.Scalar("INSERT INTO portal.carriers (description) VALUES ('Acme Mutual'), ('Prairie Casualty')");
+            string tag = Guid.NewGuid().ToString("N");
+            Db.Scalar("INSERT INTO portal.carriers (description) VALUES ('Acme Mutual' || @p0), ('Prairie Casualty' || @p0)", tag);
 
-            Assert.Equal(new[] { "Acme Mutual", "Prairie Casualty" }, Descriptions(lookups.GetCarriers()));
+            List<string> carriers = Descriptions(lookups.GetCarriers());
+
+            Assert.Contains("Acme Mutual" + tag, carriers);
+            Assert.Contains("Prairie Casualty" + tag, carriers);
+            Assert.Equal(Convert.ToInt32(Db.Scalar("SELECT count(*) FROM portal.carriers")), carriers.Count);
         }
 
         [Fact]

@@ -43,7 +43,6 @@ namespace CysaRio.Tests
             Assert.True(saved.PossibleAdditionalDrivers[0].LicenseInfo.LicenseId > 0);
 
             IQuote loaded = Return(saved.QuoteId);
-
             Assert.Empty(Graph.Differences(saved, loaded));
         }
 
