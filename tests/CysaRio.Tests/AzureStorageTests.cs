@@ -20,21 +20,54 @@ namespace CysaRio.Tests
             return call(request);
         }
 
-        [Fact]
-        public void AFileSavedComesBackIsListedAndIsGoneAfterDelete()
-        {
-            string container = "quotes-" + Guid.NewGuid().ToString("N");
-            byte[] data = new byte[70000];
-            new Random(5).NextBytes(data);
+        private readonly string container = "quotes-" + Guid.NewGuid().ToString("N");
 
+        private readonly byte[] data = new byte[70000];
+
+        private string Save()
+        {
+            new Random(5).NextBytes(data);
             IServiceResponse saved = Call(service.SaveFileToCloud, container, "2026/12", "application.pdf", data);
             Assert.True(saved.Data.Success);
-            Assert.EndsWith(container + "/2026/12/application.pdf", (string)saved.Data.Uri);
+            return saved.Data.Uri;
+        }
+
+        [Fact]
+        public void SaveFileToCloudAnswersTheFilesUri()
+        {
+            Assert.EndsWith("/" + container + "/2026/12/application.pdf", Save());
+        }
+
+        [Fact]
+        public void GetFileFromContainerAnswersItsBytes()
+        {
+            Save();
 
             Assert.Equal(data, (byte[])Call(service.GetFileFromContainer, container, "2026/12", "application.pdf").Data.ContainerFile);
-            Assert.Equal(new List<string> { (string)saved.Data.Uri }, (List<string>)Call(service.GetFileListFromContainer, container).Data.Uris);
+        }
+
+        [Fact]
+        public void GetFilesFromContainerAnswersTheContainersFiles()
+        {
+            Save();
+
             var files = (Dictionary<string, byte[]>)Call(service.GetFilesFromContainer, container).Data.ContainerFiles;
-            Assert.Equal(data, files["2026/12/application.pdf"]);
+
+            Assert.Equal(data, Assert.Single(files, X => X.Key == "2026/12/application.pdf").Value);
+        }
+
+        [Fact]
+        public void GetFileListFromContainerAnswersTheirUris()
+        {
+            string uri = Save();
+
+            Assert.Equal(new List<string> { uri }, (List<string>)Call(service.GetFileListFromContainer, container).Data.Uris);
+        }
+
+        [Fact]
+        public void DeleteFileFromCloudAnswersWhetherItDeletedAFile()
+        {
+            Save();
 
             Assert.True(Call(service.DeleteFileFromCloud, container, "2026/12", "application.pdf").Data.Success);
             Assert.False(Call(service.DeleteFileFromCloud, container, "2026/12", "application.pdf").Data.Success);
@@ -44,8 +77,6 @@ namespace CysaRio.Tests
         [Fact]
         public void AContainerWithoutFilesListsNothing()
         {
-            string container = "empty-" + Guid.NewGuid().ToString("N");
-
             Assert.Empty((List<string>)Call(service.GetFileListFromContainer, container).Data.Uris);
             Assert.Empty((Dictionary<string, byte[]>)Call(service.GetFilesFromContainer, container).Data.ContainerFiles);
         }
