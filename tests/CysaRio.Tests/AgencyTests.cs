@@ -13,9 +13,7 @@ namespace CysaRio.Tests
 
         private IServiceResponse Call(Func<IServiceRequest, IServiceResponse> call, Action<dynamic> fill)
         {
-            IServiceRequest request = new ServiceRequest();
-            fill(request.Data);
-            IServiceResponse response = call(request);
+            IServiceResponse response = Loaded.Call(call, fill);
             Assert.True(response.Success);
             return response;
         }

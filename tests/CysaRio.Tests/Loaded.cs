@@ -1,7 +1,9 @@
+using System;
 using CysaRio.CoreLogic.Persistence;
 using CysaRio.Framework;
 using CysaRio.Framework.AzureStorage;
 using CysaRio.Framework.Persistence;
+using CysaRio.Framework.Services;
 
 namespace CysaRio.Tests
 {
@@ -16,6 +18,16 @@ namespace CysaRio.Tests
         public static IServiceLocator Locator
         {
             get { return locator; }
+        }
+
+        /// <summary>
+        /// Calls a service as a caller does: a request whose Data the test fills.
+        /// </summary>
+        public static IServiceResponse Call(Func<IServiceRequest, IServiceResponse> service, Action<dynamic> fill)
+        {
+            IServiceRequest request = new ServiceRequest();
+            fill(request.Data);
+            return service(request);
         }
 
         private static IServiceLocator Load()

@@ -11,13 +11,6 @@ namespace CysaRio.Tests
 {
     public class PortalTests
     {
-        private static IServiceResponse Call(Func<IServiceRequest, IServiceResponse> call, Action<dynamic> fill)
-        {
-            IServiceRequest request = new ServiceRequest();
-            fill(request.Data);
-            return call(request);
-        }
-
         [Fact]
         public void SignaturesBelongToTheirQuote()
         {
@@ -25,11 +18,11 @@ namespace CysaRio.Tests
             int quoteId = new Random().Next(100000, int.MaxValue);
             var signedOn = new DateTimeOffset(2026, 3, 1, 9, 30, 0, TimeSpan.FromHours(-6));
 
-            int id = Call(service.InsertESignature, X => X.ESignature = new ESignature { QuoteId = quoteId, Key = "applicant", Signature = "J. Doe", IPAddress = "127.0.0.1", SignedOn = signedOn }).Data.ESignatureId;
-            Call(service.InsertESignature, X => X.ESignature = new ESignature { QuoteId = quoteId, Key = "co-applicant", Signature = "M. Doe", SignedOn = signedOn });
+            int id = Loaded.Call(service.InsertESignature, X => X.ESignature = new ESignature { QuoteId = quoteId, Key = "applicant", Signature = "J. Doe", IPAddress = "127.0.0.1", SignedOn = signedOn }).Data.ESignatureId;
+            Loaded.Call(service.InsertESignature, X => X.ESignature = new ESignature { QuoteId = quoteId, Key = "co-applicant", Signature = "M. Doe", SignedOn = signedOn });
 
-            List<IESignature> signatures = Call(service.GetSignatures, X => X.QuoteId = quoteId).Data.ESignatures;
-            IServiceResponse none = Call(service.GetSignatures, X => X.QuoteId = quoteId - 1);
+            List<IESignature> signatures = Loaded.Call(service.GetSignatures, X => X.QuoteId = quoteId).Data.ESignatures;
+            IServiceResponse none = Loaded.Call(service.GetSignatures, X => X.QuoteId = quoteId - 1);
 
             Assert.Equal(2, signatures.Count);
             IESignature first = signatures.Find(X => X.ESignatureId == id);

@@ -15,21 +15,14 @@ namespace CysaRio.Tests
     {
         private readonly IQuoteService service = Loaded.Locator.GetService<IQuoteService>();
 
-        private IServiceResponse Call(Func<IServiceRequest, IServiceResponse> call, Action<dynamic> fill)
-        {
-            IServiceRequest request = new ServiceRequest();
-            fill(request.Data);
-            return call(request);
-        }
-
         private IQuote Begin(IQuote quote)
         {
-            return Call(service.BeginQuote, X => X.Quote = quote).Data.Quote;
+            return Loaded.Call(service.BeginQuote, X => X.Quote = quote).Data.Quote;
         }
 
         private IQuote Return(int quoteId)
         {
-            return Call(service.ReturnQuote, X => X.QuoteId = quoteId).Data.Quote;
+            return Loaded.Call(service.ReturnQuote, X => X.QuoteId = quoteId).Data.Quote;
         }
 
         [Fact]
@@ -51,7 +44,7 @@ namespace CysaRio.Tests
         {
             IQuote saved = Begin(Graph.Quote());
 
-            IQuote loaded = Call(service.ReturnQuote, X => X.RequestId = saved.RequestId).Data.Quote;
+            IQuote loaded = Loaded.Call(service.ReturnQuote, X => X.RequestId = saved.RequestId).Data.Quote;
 
             Assert.Equal(saved.QuoteId, loaded.QuoteId);
             Assert.Equal("Quote Not Found", Assert.Throws<PersistenceException>(() => Return(int.MaxValue)).Message);
@@ -68,7 +61,7 @@ namespace CysaRio.Tests
             quote.Vehicles[0].Coverages[0].Premium = 999.5m;
             quote.Claims[0].ClaimPayments[0].IsDeleted = true;
 
-            IQuote saved = Call(service.SaveQuote, X => X.Quote = quote).Data.Quote;
+            IQuote saved = Loaded.Call(service.SaveQuote, X => X.Quote = quote).Data.Quote;
 
             Assert.Single(saved.Drivers);
             Assert.Single(saved.Drivers[0].Violations);
@@ -112,7 +105,7 @@ namespace CysaRio.Tests
             Db.Scalar("UPDATE portal.quotes SET dateadded = now() - interval '10 days' WHERE quoteid = @p0", quotes[0].QuoteId);
             Db.Scalar("INSERT INTO portal.applicationsettings (settingkey, settingvalue) VALUES ('FromDate', '3') ON CONFLICT DO NOTHING");
 
-            IServiceResponse response = Call(service.SearchQuotes, X => X.SearchRequest = new QuoteSearchRequest { ProducerCode = code, FromDate = 30 });
+            IServiceResponse response = Loaded.Call(service.SearchQuotes, X => X.SearchRequest = new QuoteSearchRequest { ProducerCode = code, FromDate = 30 });
 
             Assert.True(response.Success);
             Assert.Equal(quotes[1].QuoteId, ((List<IQuote>)response.Data.Quotes).Single().QuoteId);
@@ -127,8 +120,8 @@ namespace CysaRio.Tests
             quotes[1].Insureds[0].FirstName = "Marguerite";
             quotes[1].Insureds[0].LastName = "Okonkwo";
             quotes[2].QuoteTypeId = 2;
-            Call(service.SaveQuote, X => X.Quote = quotes[1]);
-            Call(service.SaveQuote, X => X.Quote = quotes[2]);
+            Loaded.Call(service.SaveQuote, X => X.Quote = quotes[1]);
+            Loaded.Call(service.SaveQuote, X => X.Quote = quotes[2]);
             Db.Scalar("UPDATE portal.quotes SET dateadded = now() - interval '10 days' WHERE quoteid = @p0", quotes[0].QuoteId);
 
             Func<QuoteSearchRequest, int[]> ids = request =>
