@@ -245,6 +245,11 @@ $$;
 INSERT INTO portal.applicationsettings (settingkey, settingvalue)
 VALUES ('AzureStorage.ConnectionString', 'UseDevelopmentStorage=true');
 
+-- Read by the persistence classes that encrypt stored fields; there is no built-in key, so each
+-- load of the schema makes a random one.
+INSERT INTO portal.applicationsettings (settingkey, settingvalue)
+VALUES ('Quote.Ekey', replace(gen_random_uuid()::text || gen_random_uuid()::text, '-', ''));
+
 -- Report history (ReportHistoryProvider)
 
 CREATE TABLE portal.reporthistory

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using CysaRio.CoreLogic.Entities;
+using CysaRio.CoreLogic.Persistence;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Providers;
 using Xunit;
@@ -45,6 +46,20 @@ namespace CysaRio.Tests
             Assert.Contains("Acme Mutual" + tag, carriers);
             Assert.Contains("Prairie Casualty" + tag, carriers);
             Assert.Equal(Convert.ToInt32(Db.Scalar("SELECT count(*) FROM portal.carriers")), carriers.Count);
+        }
+
+        private class EmptyLookups : LookupPersistence
+        {
+            public List<dynamic> Pull(int programId) { return PullInternalData("Empty" + programId, X => null, programId); }
+
+            public List<dynamic> Pull() { return PullInternalData("Empty", () => null); }
+        }
+
+        [Fact]
+        public void AListTheProviderDoesNotHaveComesBackEmpty()
+        {
+            Assert.Empty(new EmptyLookups().Pull(7));
+            Assert.Empty(new EmptyLookups().Pull());
         }
 
         [Fact]

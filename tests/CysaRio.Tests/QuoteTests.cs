@@ -53,19 +53,23 @@ namespace CysaRio.Tests
         [Fact]
         public void ASavedQuoteStoresChangesAndDropsDeletedChildren()
         {
-            IQuote quote = Begin(Graph.Quote());
+            IQuote begun = Graph.Quote();
+            begun.PaymentPlan.Installments.ForEach(X => X.Fees = null);
+            IQuote quote = Return(Begin(begun).QuoteId);
             quote.BinderNumber = "B-2";
             quote.Drivers[0].FirstName = "Changed";
             quote.Drivers[1].IsDeleted = true;
             quote.Drivers[0].Violations[0].IsDeleted = true;
             quote.Vehicles[0].Coverages[0].Premium = 999.5m;
             quote.Claims[0].ClaimPayments[0].IsDeleted = true;
+            quote.PaymentPlan.Installments[0].IsDeleted = true;
 
             IQuote saved = Loaded.Call(service.SaveQuote, X => X.Quote = quote).Data.Quote;
 
             Assert.Single(saved.Drivers);
             Assert.Single(saved.Drivers[0].Violations);
             Assert.Empty(saved.Claims[0].ClaimPayments);
+            Assert.Single(saved.PaymentPlan.Installments);
 
             IQuote loaded = Return(quote.QuoteId);
             Assert.Equal("B-2", loaded.BinderNumber);

@@ -83,11 +83,11 @@ namespace CysaRio.CoreLogic.Persistence
         protected string EncryptionKey()
         {
             ISettingPersistence pers = ServiceLocator.Instance().GetService<ISettingPersistence>();
-            // When the "Quote.Ekey" setting is missing or empty, the built-in value below is used,
-            // and values must be decrypted with whichever key encrypted them.
+            // A missing or empty "Quote.Ekey" setting stops the call: there is no built-in key.
+            // Values must be decrypted with whichever key encrypted them.
             string key = pers.GetSetting<string>("Quote.Ekey");
             if (String.IsNullOrEmpty(key))
-                key = "YOUR_DB_KEY_HERE";
+                throw new PersistenceException("The Quote.Ekey setting is missing");
 
             return key;
         }

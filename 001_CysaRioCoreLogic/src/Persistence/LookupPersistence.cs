@@ -103,9 +103,8 @@ namespace CysaRio.CoreLogic.Persistence
                     ToCache(cacheKey, results, Minutes);
             }
 
-            // If the default list is also null, results is null here and AsEnumerable throws,
-            // since neither branch returns early.
-            return results.AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+            // If the default list is also null, the list comes back empty.
+            return (results ?? new DataTable()).AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
         }
 
         /// <summary>
@@ -124,8 +123,8 @@ namespace CysaRio.CoreLogic.Persistence
             if (results != null)
                 ToCache(identifier, results, Minutes);
 
-            // A null result from the provider reaches AsEnumerable and throws here.
-            return results.AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+            // A null result from the provider comes back as an empty list.
+            return (results ?? new DataTable()).AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
         }
 
         public virtual List<dynamic> GetCoverageCodes(int programId)

@@ -74,9 +74,9 @@ namespace CysaRio.CoreLogic.Persistence
             ISettingPersistence settings = ServiceLocator.Instance().GetService<ISettingPersistence>();
             string output = settings.GetSetting<string>("Quote.Ekey");
 
-            // A missing or empty "Quote.Ekey" setting falls back to a fixed literal key.
+            // A missing or empty "Quote.Ekey" setting stops the call: there is no built-in key.
             if (string.IsNullOrEmpty(output))
-                output = "YOUR_DEFAULT_ENCRYPTION_KEY";
+                throw new PersistenceException("The Quote.Ekey setting is missing");
 
             return output;
         }
@@ -507,10 +507,9 @@ namespace CysaRio.CoreLogic.Persistence
                 // so that we don't modify the original list prematurely.
                 // Then for each deleted installment, remove its fees.
                 List<IInstallment> deletedInstallments = quote.PaymentPlan.Installments.Where(X => X.IsDeleted).ToList();
-                // Each deleted installment is emptied of all its fees before it leaves the plan.
-                // This assumes such an installment has a non-null Fees list, because only the
-                // surviving installments are null-checked below.
-                deletedInstallments.ForEach(X => X.Fees.RemoveAll(f => true));
+                // Each deleted installment is emptied of all its fees, where it has any, before it
+                // leaves the plan.
+                deletedInstallments.ForEach(X => X.Fees?.RemoveAll(f => true));
 
                 quote.PaymentPlan.Installments.RemoveAll(X => X.IsDeleted);
                 quote.PaymentPlan.Installments.ForEach(X =>

@@ -59,9 +59,9 @@ namespace CysaRio.CoreLogic.Persistence
 
             var encryptionKey = settingPersistence.GetSetting<string>("Quote.Ekey");
 
-            // A missing or empty setting falls back to the built-in key.
+            // A missing or empty setting stops the call: there is no built-in key.
             if (string.IsNullOrEmpty(encryptionKey))
-                encryptionKey = "KEY_PLACEHOLDER!";
+                throw new PersistenceException("The Quote.Ekey setting is missing");
 
             return encryptionKey;
         }
