@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the local services that the tests and the example use, installing what is missing:
 #   PostgreSQL   127.0.0.1:54329  private cluster in .services/pg, role and database portal,
-#                                 schema 001_CysaRioCoreLogic/sql/portal.sql (re)loaded
+#                                 schema CysaRio.CoreLogic/sql/portal.sql (re)loaded
 #   SQL Server   127.0.0.1:14330  the TDS stand-in from stubs/SqlServer, forwarding to PostgreSQL
 #   Azurite      127.0.0.1:10000  blob storage emulator
 # A service whose port is already open is left as it is. State and logs go to .services/.
@@ -13,7 +13,7 @@ STATE="$ROOT/.services"
 PG_PORT=54329
 TDS_PORT=14330
 BLOB_PORT=10000
-SCHEMA="$ROOT/001_CysaRioCoreLogic/sql/portal.sql"
+SCHEMA="$ROOT/CysaRio.CoreLogic/sql/portal.sql"
 AZURITE_VERSION=3.35.0
 
 fail() { echo "services.sh: $*" >&2; exit 1; }
