@@ -106,9 +106,7 @@ namespace CysaRio.CoreLogic.Persistence
 
             foreach (DataRow row in rows.Rows)
             {
-                IAdditionalDriver driver = BuildAdditionalDriver(row);
-
-                drivers.Add(driver);
+                drivers.Add(BuildAdditionalDriver(row));
             }
 
             // Licences are loaded with one lookup per driver after all rows are built, so a quote
@@ -159,9 +157,7 @@ namespace CysaRio.CoreLogic.Persistence
 
             foreach (DataRow row in rows.Rows)
             {
-                IViolation violation = BuildAdditionalDriverViolation(row);
-
-                violations.Add(violation);
+                violations.Add(BuildAdditionalDriverViolation(row));
             }
 
             return violations;

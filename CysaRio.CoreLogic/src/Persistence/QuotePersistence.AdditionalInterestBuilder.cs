@@ -15,7 +15,6 @@ namespace CysaRio.CoreLogic.Persistence
         /// </summary> 
         /// <param name="row">DataRow</param> 
         /// <returns>A new AdditionalInterest object</returns> 
-        /// <remarks>WARNING: Generated code must not be edited manually as it may be overwritten.</remarks>
        public virtual IAdditionalInterest BuildAdditionalInterest(DataRow row)
         {
 

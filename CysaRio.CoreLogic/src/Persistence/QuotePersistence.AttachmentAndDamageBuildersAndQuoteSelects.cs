@@ -1,3 +1,4 @@
+using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Providers;
@@ -24,7 +25,7 @@ namespace CysaRio.CoreLogic.Persistence
             // The dynamic view is read only after the guard on the same column, so it is never
             // asked for a missing or NULL column.
             dynamic dr = row.AsDynamic();
-            IAttachment attachment = CysaRio.Framework.ServiceLocator.Instance().GetService<IAttachment>();
+            IAttachment attachment = ServiceLocator.Instance().GetService<IAttachment>();
             if (!row.IsNullOrMissing("AttachmentId")) attachment.AttachmentId = dr.AttachmentId;
             if (!row.IsNullOrMissing("QuoteId")) attachment.QuoteId = dr.QuoteId;
             if (!row.IsNullOrMissing("FileName")) attachment.FileName = dr.FileName;
@@ -40,7 +41,7 @@ namespace CysaRio.CoreLogic.Persistence
             dynamic dr = row.AsDynamic();
             // The instance comes from the service locator rather than a constructor, so the
             // registered IExistingDamage type decides the concrete class.
-            IExistingDamage damage = CysaRio.Framework.ServiceLocator.Instance().GetService<IExistingDamage>();
+            IExistingDamage damage = ServiceLocator.Instance().GetService<IExistingDamage>();
             if (!row.IsNullOrMissing("ExistingDamageId")) damage.ExistingDamageId = dr.ExistingDamageId;
             if (!row.IsNullOrMissing("VehicleId")) damage.VehicleId = dr.VehicleId;
             if (!row.IsNullOrMissing("DamageEstimate")) damage.DamageEstimate = dr.DamageEstimate;

@@ -15,7 +15,7 @@ namespace CysaRio.CoreLogic.Persistence
         {
             // A column that is null or absent leaves the matching property as the located instance
             // set it, so that instance's defaults fill any gaps.
-            ICustomEquipment entity = (ICustomEquipment)ServiceLocator.Instance().GetService<ICustomEquipment>();
+            ICustomEquipment entity = ServiceLocator.Instance().GetService<ICustomEquipment>();
             dynamic dynRow = row.AsDynamic();
             // Each column is checked on its own, so a row may hold any subset of these columns.
             if (!row.IsNullOrMissing("CustomEquipmentId")) entity.CustomEquipmentId = (int)dynRow.CustomEquipmentId;

@@ -67,8 +67,7 @@ namespace CysaRio.CoreLogic.Persistence
             {
                 // The provider returns the new id, which is written back onto the symbol so it is
                 // updated, not inserted again, on its next save.
-                int id = Layer.InsertVehicleSymbol(symbol.VehicleId, (int)symbol.VehicleSymbolTypeId, symbol.Value, symbol.IsDeleted);
-                symbol.VehicleSymbolId = id;
+                symbol.VehicleSymbolId = Layer.InsertVehicleSymbol(symbol.VehicleId, (int)symbol.VehicleSymbolTypeId, symbol.Value, symbol.IsDeleted);
                 return symbol.VehicleSymbolId;
             }
             public void UpdateVehicleSymbol(IVehicleSymbol symbol)

@@ -21,95 +21,95 @@ namespace CysaRio.CoreLogic.Persistence
             // Dynamic access lets each assignment take the column's runtime type, so a column
             // whose stored type does not match the property fails only at run time, on that
             // assignment.
-            dynamic _rowDynamic = row.AsDynamic();
+            dynamic data = row.AsDynamic();
 
             // The driver comes from the service locator rather than a constructor, so the concrete
             // type and its starting values are decided by whatever is registered for IDriver.
-            IDriver _returnValue = ServiceLocator.Instance().GetService<IDriver>();
+            IDriver driver = ServiceLocator.Instance().GetService<IDriver>();
 
             // Every field follows the same rule: a column that is absent from the row or holds a
             // database null is skipped, leaving the property at whatever default the located
             // instance gives it, so a partial select yields a partially filled driver rather than
             // an error.
             if (!(row.IsNullOrMissing("QuoteId")))
-                _returnValue.QuoteId = _rowDynamic.QuoteId;
+                driver.QuoteId = data.QuoteId;
 
             if (!(row.IsNullOrMissing("DriverNumber")))
-                _returnValue.DriverNumber = _rowDynamic.DriverNumber;
+                driver.DriverNumber = data.DriverNumber;
 
             if (!(row.IsNullOrMissing("DriverId")))
-                _returnValue.DriverId = _rowDynamic.DriverId;
+                driver.DriverId = data.DriverId;
 
             if (!(row.IsNullOrMissing("FirstName")))
-                _returnValue.FirstName = _rowDynamic.FirstName;
+                driver.FirstName = data.FirstName;
 
             if (!(row.IsNullOrMissing("MiddleName")))
-                _returnValue.MiddleName = _rowDynamic.MiddleName;
+                driver.MiddleName = data.MiddleName;
 
             if (!(row.IsNullOrMissing("LastName")))
-                _returnValue.LastName = _rowDynamic.LastName;
+                driver.LastName = data.LastName;
 
             if (!(row.IsNullOrMissing("Suffix")))
-                _returnValue.Suffix = _rowDynamic.Suffix;
+                driver.Suffix = data.Suffix;
 
             if (!(row.IsNullOrMissing("DateOfBirth")))
-                _returnValue.DateOfBirth = _rowDynamic.DateOfBirth;
+                driver.DateOfBirth = data.DateOfBirth;
 
             if (!(row.IsNullOrMissing("Gender")))
-                _returnValue.Gender = _rowDynamic.Gender;
+                driver.Gender = data.Gender;
 
             if (!(row.IsNullOrMissing("MaritalStatusId")))
-                _returnValue.MaritalStatusId = _rowDynamic.MaritalStatusId;
+                driver.MaritalStatusId = data.MaritalStatusId;
 
             if (!(row.IsNullOrMissing("RelationshipId")))
-                _returnValue.RelationshipId = _rowDynamic.RelationshipId;
+                driver.RelationshipId = data.RelationshipId;
 
             if (!(row.IsNullOrMissing("IsExcluded")))
-                _returnValue.IsExcluded = _rowDynamic.IsExcluded;
+                driver.IsExcluded = data.IsExcluded;
 
             if (!(row.IsNullOrMissing("IsDeleted")))
-                _returnValue.IsDeleted = _rowDynamic.IsDeleted;
+                driver.IsDeleted = data.IsDeleted;
 
             if (!(row.IsNullOrMissing("Uuid")))
-                _returnValue.Uuid = _rowDynamic.Uuid;
+                driver.Uuid = data.Uuid;
 
             if (!(row.IsNullOrMissing("LastModified")))
-                _returnValue.LastModified = _rowDynamic.LastModified;
+                driver.LastModified = data.LastModified;
 
             if (!(row.IsNullOrMissing("DateAdded")))
-                _returnValue.DateAdded = _rowDynamic.DateAdded;
+                driver.DateAdded = data.DateAdded;
 
             if (!(row.IsNullOrMissing("OccupationalStatusId")))
-                _returnValue.OccupationalStatusId = _rowDynamic.OccupationalStatusId;
+                driver.OccupationalStatusId = data.OccupationalStatusId;
 
             if (!(row.IsNullOrMissing("SR22Requested")))
-                _returnValue.SR22Requested = _rowDynamic.SR22Requested;
+                driver.SR22Requested = data.SR22Requested;
 
             // The tax number is the only column not copied as stored: it passes through Decode
             // first, and only when the column is present and not null, so a missing value is never
             // decoded.
             if (!(row.IsNullOrMissing("TaxId")))
-                _returnValue.TaxId = Decode(_rowDynamic.TaxId);
+                driver.TaxId = Decode(data.TaxId);
 
             if (!(row.IsNullOrMissing("MVRStatusId")))
-                _returnValue.MVRStatusId = _rowDynamic.MVRStatusId;
+                driver.MVRStatusId = data.MVRStatusId;
 
             if (!(row.IsNullOrMissing("IsDistantStudent")))
-                _returnValue.IsDistantStudent = _rowDynamic.IsDistantStudent;
+                driver.IsDistantStudent = data.IsDistantStudent;
 
             if (!(row.IsNullOrMissing("IsGoodDriver")))
-                _returnValue.IsGoodDriver = _rowDynamic.IsGoodDriver;
+                driver.IsGoodDriver = data.IsGoodDriver;
 
             if (!(row.IsNullOrMissing("IsGoodStudent")))
-                _returnValue.IsGoodStudent = _rowDynamic.IsGoodStudent;
+                driver.IsGoodStudent = data.IsGoodStudent;
 
             if (!(row.IsNullOrMissing("IsTrainingCredit")))
-                _returnValue.IsTrainingCredit = _rowDynamic.IsTrainingCredit;
+                driver.IsTrainingCredit = data.IsTrainingCredit;
 
             if (!(row.IsNullOrMissing("TrainingCompletionDate")))
-                _returnValue.TrainingCompletionDate = _rowDynamic.TrainingCompletionDate;
+                driver.TrainingCompletionDate = data.TrainingCompletionDate;
 
-            return _returnValue;
+            return driver;
         }
     }
 }

@@ -37,12 +37,10 @@ namespace CysaRio.CoreLogic.Persistence
             // reaching it.
             if (!row.IsNullOrMissing("InsuredId")) o.InsuredId = row.Field<int>("InsuredId");
             if (!row.IsNullOrMissing("QuoteId")) o.QuoteId = row.Field<int>("QuoteId");
-            // The casts to IPerson throw InvalidCastException if the IInsured the service locator
-            // resolves does not also implement IPerson.
-            if (!row.IsNullOrMissing("FirstName")) ((IPerson)o).FirstName = row.Field<string>("FirstName");
-            if (!row.IsNullOrMissing("MiddleName")) ((IPerson)o).MiddleName = row.Field<string>("MiddleName");
-            if (!row.IsNullOrMissing("LastName")) ((IPerson)o).LastName = row.Field<string>("LastName");
-            if (!row.IsNullOrMissing("Suffix")) ((IPerson)o).Suffix = row.Field<string>("Suffix");
+            if (!row.IsNullOrMissing("FirstName")) o.FirstName = row.Field<string>("FirstName");
+            if (!row.IsNullOrMissing("MiddleName")) o.MiddleName = row.Field<string>("MiddleName");
+            if (!row.IsNullOrMissing("LastName")) o.LastName = row.Field<string>("LastName");
+            if (!row.IsNullOrMissing("Suffix")) o.Suffix = row.Field<string>("Suffix");
             if (!row.IsNullOrMissing("CellPhone")) o.CellPhone = row.Field<string>("CellPhone");
             if (!row.IsNullOrMissing("HomePhone")) o.HomePhone = row.Field<string>("HomePhone");
             if (!row.IsNullOrMissing("WorkPhone")) o.WorkPhone = row.Field<string>("WorkPhone");
@@ -57,7 +55,7 @@ namespace CysaRio.CoreLogic.Persistence
             if (!row.IsNullOrMissing("Uuid")) o.Uuid = row.Field<string>("Uuid");
             // TaxId is stored encoded and is decoded here, so a caller always gets the decoded
             // value and never the stored text.
-            if (!row.IsNullOrMissing("TaxId")) ((IPerson)o).TaxId = Decode(row.Field<string>("TaxId"));
+            if (!row.IsNullOrMissing("TaxId")) o.TaxId = Decode(row.Field<string>("TaxId"));
 
             return o;
         }

@@ -17,16 +17,16 @@ namespace CysaRio.CoreLogic.Persistence
             var occupation = ServiceLocator.Instance().GetService<IOccupation>();
             // Dynamic access binds each column's runtime type to the property at run time, so a
             // column type that cannot convert fails here rather than at compile time.
-            dynamic auto = row.AsDynamic();
+            dynamic data = row.AsDynamic();
 
-            if (!row.IsNullOrMissing("OccupationId")) occupation.OccupationId = auto.OccupationId;
-            if (!row.IsNullOrMissing("DriverId")) occupation.DriverId = auto.DriverId;
-            if (!row.IsNullOrMissing("CategoryId")) occupation.CategoryId = auto.CategoryId;
-            if (!row.IsNullOrMissing("SubCategoryId")) occupation.SubCategoryId = auto.SubCategoryId;
-            if (!row.IsNullOrMissing("EmployerName")) occupation.EmployerName = auto.EmployerName;
-            if (!row.IsNullOrMissing("IsDeleted")) occupation.IsDeleted = auto.IsDeleted;
-            if (!row.IsNullOrMissing("DateAdded")) occupation.DateAdded = auto.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) occupation.LastModified = auto.LastModified;
+            if (!row.IsNullOrMissing("OccupationId")) occupation.OccupationId = data.OccupationId;
+            if (!row.IsNullOrMissing("DriverId")) occupation.DriverId = data.DriverId;
+            if (!row.IsNullOrMissing("CategoryId")) occupation.CategoryId = data.CategoryId;
+            if (!row.IsNullOrMissing("SubCategoryId")) occupation.SubCategoryId = data.SubCategoryId;
+            if (!row.IsNullOrMissing("EmployerName")) occupation.EmployerName = data.EmployerName;
+            if (!row.IsNullOrMissing("IsDeleted")) occupation.IsDeleted = data.IsDeleted;
+            if (!row.IsNullOrMissing("DateAdded")) occupation.DateAdded = data.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) occupation.LastModified = data.LastModified;
             // Address columns are read through Field<string>, which requires the stored value to
             // be a string and throws otherwise.
             if (!row.IsNullOrMissing("Address1")) occupation.Address1 = row.Field<string>("Address1");

@@ -14,14 +14,14 @@ namespace CysaRio.CoreLogic.Persistence
         /// at whatever the located instance already holds, so callers cannot tell "missing" from
         /// "default".
         /// </summary>
-        public virtual CysaRio.Framework.Entities.IPaymentPlan BuildPaymentPlan(System.Data.DataRow row)
+        public virtual IPaymentPlan BuildPaymentPlan(DataRow row)
         {
             // Reads through a dynamic view, so a column whose type does not match its property
             // fails at run time on assignment, not at compile time.
             dynamic d = row.AsDynamic();
             // A new instance comes from the service locator rather than a constructor, so the
             // concrete type registered for IPaymentPlan decides the defaults.
-            CysaRio.Framework.Entities.IPaymentPlan entity = ServiceLocator.Instance().GetService<CysaRio.Framework.Entities.IPaymentPlan>();
+            IPaymentPlan entity = ServiceLocator.Instance().GetService<IPaymentPlan>();
             if (!row.IsNullOrMissing("PaymentPlanId"))
             {
                 entity.PaymentPlanId = d.PaymentPlanId;

@@ -13,23 +13,23 @@ namespace CysaRio.CoreLogic.Persistence
         {
             // Members on this dynamic view bind at runtime, so a misspelled column name or a value
             // that cannot convert to the property's type fails only when the row is read.
-            dynamic resultStream = row.AsDynamic();
+            dynamic data = row.AsDynamic();
 
-            IUnderwritingQuestion temporaryResult = ServiceLocator.Instance().GetService<IUnderwritingQuestion>();
+            IUnderwritingQuestion question = ServiceLocator.Instance().GetService<IUnderwritingQuestion>();
             // Each column is checked first so a missing or null value leaves that property at the
             // located instance's default.
-            if (!row.IsNullOrMissing("UnderwritingQuestionId")) { temporaryResult.UnderwritingQuestionId = resultStream.UnderwritingQuestionId; }
-            if (!row.IsNullOrMissing("QuoteId")) { temporaryResult.QuoteId = resultStream.QuoteId; }
-            if (!row.IsNullOrMissing("QuestionListId")) { temporaryResult.QuestionListId = resultStream.QuestionListId; }
-            if (!row.IsNullOrMissing("Answer")) { temporaryResult.Answer = resultStream.Answer; }
-            if (!row.IsNullOrMissing("Comments")) { temporaryResult.Comments = resultStream.Comments; }
-            if (!row.IsNullOrMissing("IsDeleted")) { temporaryResult.IsDeleted = resultStream.IsDeleted; }
-            if (!row.IsNullOrMissing("DateAdded")) { temporaryResult.DateAdded = resultStream.DateAdded; }
-            if (!row.IsNullOrMissing("LastModified")) { temporaryResult.LastModified = resultStream.LastModified; }
-            if (!row.IsNullOrMissing("IsProducer")) { temporaryResult.IsProducer = resultStream.IsProducer; }
+            if (!row.IsNullOrMissing("UnderwritingQuestionId")) { question.UnderwritingQuestionId = data.UnderwritingQuestionId; }
+            if (!row.IsNullOrMissing("QuoteId")) { question.QuoteId = data.QuoteId; }
+            if (!row.IsNullOrMissing("QuestionListId")) { question.QuestionListId = data.QuestionListId; }
+            if (!row.IsNullOrMissing("Answer")) { question.Answer = data.Answer; }
+            if (!row.IsNullOrMissing("Comments")) { question.Comments = data.Comments; }
+            if (!row.IsNullOrMissing("IsDeleted")) { question.IsDeleted = data.IsDeleted; }
+            if (!row.IsNullOrMissing("DateAdded")) { question.DateAdded = data.DateAdded; }
+            if (!row.IsNullOrMissing("LastModified")) { question.LastModified = data.LastModified; }
+            if (!row.IsNullOrMissing("IsProducer")) { question.IsProducer = data.IsProducer; }
 
 
-            return temporaryResult;
+            return question;
         }
         #endregion
     }

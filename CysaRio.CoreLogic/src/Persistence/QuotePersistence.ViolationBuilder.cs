@@ -2,21 +2,23 @@ using System.Data;
 using System.Data.SqlClient;
 
 using CysaRio.Framework;
+using CysaRio.Framework.Entities;
+using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
 
 namespace CysaRio.CoreLogic.Persistence
 {
-    public partial class QuotePersistence : Persistence.AbstractPersistence, CysaRio.Framework.Persistence.IQuotePersistence
+    public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
     {
         /// <summary>
         /// Virtual so a subclass can map extra columns.
         /// </summary>
-        public virtual CysaRio.Framework.Entities.IViolation BuildViolation(DataRow row)
+        public virtual IViolation BuildViolation(DataRow row)
         {
             dynamic obj = row.AsDynamic();
             // The entity is resolved through ServiceLocator, so the concrete IViolation type
             // depends on what is registered there.
-            var entity = ServiceLocator.Instance().GetService<CysaRio.Framework.Entities.IViolation>();
+            var entity = ServiceLocator.Instance().GetService<IViolation>();
 
 
             // A column that is missing or DBNull is skipped, so the property keeps the value the

@@ -27,7 +27,7 @@ namespace CysaRio.CoreLogic.Persistence
 
         public override int Minutes
         {
-            // Cache lifetime is in minutes, by the property name.
+            // Cache lifetime in minutes.
             get { return 15; }
         }
 
@@ -45,10 +45,7 @@ namespace CysaRio.CoreLogic.Persistence
             if (string.IsNullOrEmpty(input))
                 return string.Empty;
 
-            string key = EncryptionKey();
-            string output = DbEncryption.Decrypt(input, key);
-
-            return output;
+            return DbEncryption.Decrypt(input, EncryptionKey());
         }
 
         /// <summary>
@@ -81,9 +78,9 @@ namespace CysaRio.CoreLogic.Persistence
             return output;
         }
 
-        protected virtual CysaRio.Framework.Entities.IQuote GetQuote(string requestId, int quoteId)
+        protected virtual IQuote GetQuote(string requestId, int quoteId)
         {
-            CysaRio.Framework.Entities.IQuote result = null;
+            IQuote result = null;
 
             // A non-empty requestId takes precedence over quoteId. If neither lookup finds a
             // quote, a PersistenceException is thrown before anything else is loaded.
@@ -219,7 +216,7 @@ namespace CysaRio.CoreLogic.Persistence
                     // A driver loaded without a Violations list gets an empty one, so that
                     // AddRange cannot fail on null.
                     if (driver.Violations == null)
-                        driver.Violations = new List<CysaRio.Framework.Entities.IViolation>();
+                        driver.Violations = new List<IViolation>();
                     List<IViolation> violations = SelectAdditionalDriversViolationByDriverId(driver.AdditionalDriverId);
 
                     if (!violations.IsNullOrEmpty())
@@ -519,8 +516,8 @@ namespace CysaRio.CoreLogic.Persistence
                 });
             }
 
-            // The quote is cached under its id once it has been stored. The expiry of 0 here is
-            // handled by ToCache; how it relates to Minutes is not shown in this code.
+            // The quote is cached under its id once it has been stored. An expiry of 0 makes
+            // ToCache use Minutes.
             ToCache(quote.QuoteId, quote, 0);
         }
 
