@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using CysaRio.Helpers;
-using Helpers_Encryption = CysaRio.Helpers.Encryption;
+using CysaRio.Helpers.Encryption;
 
 namespace CysaRio.CoreLogic.Persistence
 {
@@ -61,10 +61,7 @@ namespace CysaRio.CoreLogic.Persistence
             // values never touch the settings store or the cipher.
             if (String.IsNullOrEmpty(input)) return String.Empty;
 
-            string key = EncryptionKey();
-            string output = Helpers_Encryption.DbEncryption.Decrypt(input, key);
-
-            return output;
+            return DbEncryption.Decrypt(input, EncryptionKey());
         }
 
         /// <summary>
@@ -73,7 +70,7 @@ namespace CysaRio.CoreLogic.Persistence
         protected string Encrypt(string input)
         {
             // Same rule as Decrypt: null or empty becomes String.Empty and no key is fetched.
-            return String.IsNullOrEmpty(input) ? String.Empty : Helpers_Encryption.DbEncryption.Encrypt(input, EncryptionKey());
+            return String.IsNullOrEmpty(input) ? String.Empty : DbEncryption.Encrypt(input, EncryptionKey());
         }
 
         /// <summary>
@@ -100,7 +97,7 @@ namespace CysaRio.CoreLogic.Persistence
             dynamic r = row.AsDynamic();
             // The entity instance comes from the service locator, so the concrete type is whatever
             // is registered for IAgency.
-            IAgency item = (IAgency)Locator.GetService<IAgency>();
+            IAgency item = Locator.GetService<IAgency>();
 
             if (!row.IsNullOrMissing("AgencyId")) item.AgencyId = (int)r.AgencyId;
             if (!row.IsNullOrMissing("Uuid")) item.Uuid = (string)r.Uuid;
@@ -130,7 +127,7 @@ namespace CysaRio.CoreLogic.Persistence
         protected virtual IAgencyOffice BuildAgencyOffice(DataRow row)
         {
             dynamic r = row.AsDynamic();
-            IAgencyOffice item = (IAgencyOffice)Locator.GetService<IAgencyOffice>();
+            IAgencyOffice item = Locator.GetService<IAgencyOffice>();
 
             if (!row.IsNullOrMissing("OfficeId")) item.OfficeId = (int)r.OfficeId;
             if (!row.IsNullOrMissing("AgencyId")) item.AgencyId = (int)r.AgencyId;
@@ -162,7 +159,7 @@ namespace CysaRio.CoreLogic.Persistence
         protected virtual IProducer BuildProducer(DataRow row)
         {
             dynamic r = row.AsDynamic();
-            IProducer item = (IProducer)Locator.GetService<IProducer>();
+            IProducer item = Locator.GetService<IProducer>();
 
             if (!row.IsNullOrMissing("AgencyId")) item.AgencyId = (int)r.AgencyId;
             if (!row.IsNullOrMissing("ProducerId")) item.ProducerId = (int)r.ProducerId;
@@ -222,8 +219,7 @@ namespace CysaRio.CoreLogic.Persistence
             // first is used.
             if (dt.IsNullOrEmpty()) return null;
 
-            IAgency item = BuildAgency(dt.Rows[0]);
-            return item;
+            return BuildAgency(dt.Rows[0]);
         }
 
         /// <summary>
@@ -255,16 +251,15 @@ namespace CysaRio.CoreLogic.Persistence
         {
             // agencyId is nullable, so the provider can look up an office without an agency
             // filter.
-            DataTable dt = Layer.SelectAgencyOffice(agencyOfficeId, agencyOfficeCode, agencyId); ;
+            DataTable dt = Layer.SelectAgencyOffice(agencyOfficeId, agencyOfficeCode, agencyId);
             if (dt.IsNullOrEmpty()) return null;
 
-            IAgencyOffice item = BuildAgencyOffice(dt.Rows[0]);
-            return item;
+            return BuildAgencyOffice(dt.Rows[0]);
         }
 
-        public List<IAgencyOffice> SelectAgencyOfficesByAgencyId(int agentId)
+        public List<IAgencyOffice> SelectAgencyOfficesByAgencyId(int agencyId)
         {
-            DataTable dt = Layer.SelectAgencyOfficesByAgencyId(agentId); ;
+            DataTable dt = Layer.SelectAgencyOfficesByAgencyId(agencyId);
             // No rows yields null, not an empty list, so callers must check for null before
             // iterating.
             if (dt.IsNullOrEmpty()) return null;
@@ -304,17 +299,16 @@ namespace CysaRio.CoreLogic.Persistence
 
         public IProducer SelectProducer(int producerId, string producerCode, int? agencyId, int? officeId)
         {
-            DataTable dt = Layer.SelectProducer(producerId, producerCode, officeId, agencyId); ;
+            DataTable dt = Layer.SelectProducer(producerId, producerCode, officeId, agencyId);
             // Only the first matching row is built. Null is returned when nothing matches.
             if (dt.IsNullOrEmpty()) return null;
 
-            IProducer item = BuildProducer(dt.Rows[0]);
-            return item;
+            return BuildProducer(dt.Rows[0]);
         }
 
         public List<IProducer> SelectProducersByAgencyId(int agencyId)
         {
-            DataTable dt = Layer.SelectProducersByAgencyId(agencyId); ;
+            DataTable dt = Layer.SelectProducersByAgencyId(agencyId);
             // Returns null, not an empty list, when the agency has no producer rows.
             if (dt.IsNullOrEmpty()) return null;
 
@@ -328,7 +322,7 @@ namespace CysaRio.CoreLogic.Persistence
 
         public List<IProducer> SelectProducersByOfficeId(int agencyOfficeId)
         {
-            DataTable dt = Layer.SelectProducersByOfficeId(agencyOfficeId); ;
+            DataTable dt = Layer.SelectProducersByOfficeId(agencyOfficeId);
             // Returns null, not an empty list, when the office has no producer rows.
             if (dt.IsNullOrEmpty()) return null;
 

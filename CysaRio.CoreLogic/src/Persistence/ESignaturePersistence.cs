@@ -73,39 +73,39 @@ namespace CysaRio.CoreLogic.Persistence
             // new object's defaults in place.
             dynamic dynamicRow = row.AsDynamic();
 
-            IESignature dataStructure = Locator.GetService<IESignature>();
+            IESignature item = Locator.GetService<IESignature>();
 
             if (!row.IsNullOrMissing("ESignatureId"))
             {
-                dataStructure.ESignatureId = dynamicRow.ESignatureId;
+                item.ESignatureId = dynamicRow.ESignatureId;
             }
 
             if (!row.IsNullOrMissing("QuoteId"))
             {
-                dataStructure.QuoteId = dynamicRow.QuoteId;
+                item.QuoteId = dynamicRow.QuoteId;
             }
 
             if (!row.IsNullOrMissing("Key"))
             {
-                dataStructure.Key = dynamicRow.Key;
+                item.Key = dynamicRow.Key;
             }
 
             if (!row.IsNullOrMissing("Signature"))
             {
-                dataStructure.Signature = dynamicRow.Signature;
+                item.Signature = dynamicRow.Signature;
             }
 
             if (!row.IsNullOrMissing("IPAddress"))
             {
-                dataStructure.IPAddress = dynamicRow.IPAddress;
+                item.IPAddress = dynamicRow.IPAddress;
             }
 
             if (!row.IsNullOrMissing("SignedOn"))
             {
-                dataStructure.SignedOn = dynamicRow.SignedOn;
+                item.SignedOn = dynamicRow.SignedOn;
             }
 
-            return dataStructure;
+            return item;
         }
     }
 }

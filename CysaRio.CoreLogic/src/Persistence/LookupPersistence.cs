@@ -76,7 +76,7 @@ namespace CysaRio.CoreLogic.Persistence
             DataTable cachedTable = cache.FromCache<DataTable>(cacheKey);
 
             if (cachedTable != null)
-                return cachedTable.AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+                return cachedTable.AsEnumerable().Select(X => X.AsDynamic()).ToList();
 
             DataTable results = function(programId);
 
@@ -94,7 +94,7 @@ namespace CysaRio.CoreLogic.Persistence
                 cachedTable = cache.FromCache<DataTable>(cacheKey);
 
                 if (cachedTable != null)
-                    return cachedTable.AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+                    return cachedTable.AsEnumerable().Select(X => X.AsDynamic()).ToList();
 
                 // Runs only when the program's own list is null and no default list is cached.
                 results = function(defaultProgramId);
@@ -104,7 +104,7 @@ namespace CysaRio.CoreLogic.Persistence
             }
 
             // If the default list is also null, the list comes back empty.
-            return (results ?? new DataTable()).AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+            return (results ?? new DataTable()).AsEnumerable().Select(X => X.AsDynamic()).ToList();
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace CysaRio.CoreLogic.Persistence
             DataTable cachedTable = cache.FromCache<DataTable>(identifier);
 
             if (cachedTable != null)
-                return cachedTable.AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+                return cachedTable.AsEnumerable().Select(X => X.AsDynamic()).ToList();
 
             DataTable results = function();
 
@@ -124,7 +124,7 @@ namespace CysaRio.CoreLogic.Persistence
                 ToCache(identifier, results, Minutes);
 
             // A null result from the provider comes back as an empty list.
-            return (results ?? new DataTable()).AsEnumerable().Select(X => (dynamic)X.AsDynamic()).ToList();
+            return (results ?? new DataTable()).AsEnumerable().Select(X => X.AsDynamic()).ToList();
         }
 
         public virtual List<dynamic> GetCoverageCodes(int programId)

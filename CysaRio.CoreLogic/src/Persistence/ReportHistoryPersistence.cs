@@ -37,11 +37,7 @@ namespace CysaRio.CoreLogic.Persistence
             if (string.IsNullOrEmpty(input))
                 return string.Empty;
 
-            var key = EncryptionKey();
-
-            var output = DbEncryption.Decrypt(input, key);
-
-            return output;
+            return DbEncryption.Decrypt(input, EncryptionKey());
         }
 
         protected string Encode(string input)

@@ -37,8 +37,7 @@ namespace CysaRio.CoreLogic.Providers
                 AddParameter(cmd, "@BusinessTypeId", SqlDbType.Int, businessTypeId);
                 AddParameter(cmd, "@LicenseNumber", SqlDbType.VarChar, licenseNumber);
                 AddParameter(cmd, "@TaxId", SqlDbType.VarChar, taxId);
-                // The nullable date is passed as it stands. How a null reaches the procedure
-                // depends on AddParameter in the base helper.
+                // A null date is sent as DBNull.
                 AddParameter(cmd, "@EandOExpirationDate", SqlDbType.DateTime, eAndOExpirationDate);
                 AddParameter(cmd, "@PreferredRater", SqlDbType.VarChar, preferredRater);
                 AddParameter(cmd, "@TrustAccountNumber", SqlDbType.VarChar, trustAccountNumber);
@@ -204,12 +203,12 @@ namespace CysaRio.CoreLogic.Providers
         /// <summary>
         /// Lists the offices for one agency. An id of 0 or less sends no parameter at all.
         /// </summary>
-        public DataTable SelectAgencyOfficesByAgencyId(int agentId)
+        public DataTable SelectAgencyOfficesByAgencyId(int agencyId)
         {
             using (var cmd = NewSproc("Portal.SelectAgencyOfficesByAgencyId"))
             {
-                if (agentId > 0)
-                    AddParameter(cmd, "@AgencyId", SqlDbType.Int, agentId);
+                if (agencyId > 0)
+                    AddParameter(cmd, "@AgencyId", SqlDbType.Int, agencyId);
                 return FillTable(cmd);
             }
         }

@@ -15,8 +15,7 @@ namespace CysaRio.CoreLogic.Providers
         }
 
         /// <summary>
-        /// Returns the first column of the first row for the key. What comes back when the key has
-        /// no row depends on ExecuteScalar in the base helper.
+        /// Returns the first column of the first row for the key, or null when the key has no row.
         /// </summary>
         public virtual string GetSetting(string key)
         {

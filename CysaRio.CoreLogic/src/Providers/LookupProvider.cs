@@ -20,7 +20,7 @@ namespace CysaRio.CoreLogic.Providers
         /// defaults stored under ProgramId 0. Example: if program 7 has no BodyTypes rows, the
         /// ProgramId 0 BodyTypes rows come back. Passing 0 returns the defaults directly.
         /// </summary>
-        protected virtual DataTable BaseQuery(string query, int programId)
+        protected virtual DataTable BaseQuery(string tableName, int programId)
         {
             // NOLOCK reads without shared locks, so rows from uncommitted transactions can appear
             // in the result.
@@ -30,7 +30,7 @@ namespace CysaRio.CoreLogic.Providers
 
             // string.Format puts the table name in all three {0} slots. ProgramId stays a real SQL
             // parameter.
-            string finalQuery = string.Format(sql, query);
+            string finalQuery = string.Format(sql, tableName);
 
             return base.BaseQuery(finalQuery, new SqlParameter()
             {
@@ -44,11 +44,11 @@ namespace CysaRio.CoreLogic.Providers
         /// <summary>
         /// Returns the whole table, for lists that are not split by program.
         /// </summary>
-        protected virtual DataTable BaseQuery(string query)
+        protected virtual DataTable BaseQuery(string tableName)
         {
             string sql = "SELECT * FROM Portal.{0} WITH (NOLOCK);";
 
-            string finalQuery = string.Format(sql, query);
+            string finalQuery = string.Format(sql, tableName);
 
             return base.BaseQuery(finalQuery);
         }
