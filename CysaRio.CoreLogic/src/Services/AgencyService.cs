@@ -83,9 +83,9 @@ namespace CysaRio.CoreLogic.Services
         {
             // The cast accepts only a List<IAgencyOffice>; any other collection type from
             // persistence throws. The key read is lowercase "agentid", unlike the other members.
-            List<IAgencyOffice> AgencyOffice = (List<IAgencyOffice>)persistence.SelectAgencyOfficesByAgencyId(request.Data.agentid);
+            List<IAgencyOffice> offices = (List<IAgencyOffice>)persistence.SelectAgencyOfficesByAgencyId(request.Data.agentid);
             IServiceResponse response = new ServiceResponse();
-            response.Data.AgencyOffice = AgencyOffice;
+            response.Data.AgencyOffice = offices;
             response.Success = true;
 
             return response;
@@ -139,9 +139,9 @@ namespace CysaRio.CoreLogic.Services
         {
             // Reads lowercase "agencyid", a different member name from the "agencyId" used by
             // SelectAgency and SelectProducer.
-            List<IProducer> Producer = (List<IProducer>)persistence.SelectProducersByAgencyId(request.Data.agencyid);
+            List<IProducer> producers = (List<IProducer>)persistence.SelectProducersByAgencyId(request.Data.agencyid);
             IServiceResponse response = new ServiceResponse();
-            response.Data.Producer = Producer;
+            response.Data.Producer = producers;
             response.Success = true;
 
             return response;
@@ -154,9 +154,9 @@ namespace CysaRio.CoreLogic.Services
 
         public virtual IServiceResponse SelectProducersByOfficeId(IServiceRequest request)
         {
-            List<IProducer> Producer = (List<IProducer>)persistence.SelectProducersByOfficeId(request.Data.officeid);
+            List<IProducer> producers = (List<IProducer>)persistence.SelectProducersByOfficeId(request.Data.officeid);
             IServiceResponse response = new ServiceResponse();
-            response.Data.Producer = Producer;
+            response.Data.Producer = producers;
             response.Success = true;
 
             return response;

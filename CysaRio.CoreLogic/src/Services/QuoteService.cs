@@ -20,13 +20,13 @@ namespace CysaRio.CoreLogic.Services {
         }
 
         public IServiceResponse BeginQuote(IServiceRequest request) {
-            var persisted = Locator.GetService<IQuotePersistence>();
+            var persistence = Locator.GetService<IQuotePersistence>();
 
             IQuote quote = request.Data.Quote;
 
             // The same quote object is saved and returned, so any changes the save makes to it
             // reach the caller.
-            persisted.SaveQuote(quote);
+            persistence.SaveQuote(quote);
 
             var response = Response(true);
 
@@ -36,7 +36,7 @@ namespace CysaRio.CoreLogic.Services {
         }
 
         public IServiceResponse ReturnQuote(IServiceRequest request) {
-            var persisted = Locator.GetService<IQuotePersistence>();
+            var persistence = Locator.GetService<IQuotePersistence>();
 
             string requestId = string.Empty;
             int quoteId = 0;
@@ -53,8 +53,8 @@ namespace CysaRio.CoreLogic.Services {
             // A non-zero quote id wins; the request id lookup runs only when the quote id is zero
             // or missing.
             IQuote quote = quoteId != 0
-                         ? persisted.GetQuote(quoteId)
-                         : persisted.GetQuote(requestId);
+                         ? persistence.GetQuote(quoteId)
+                         : persistence.GetQuote(requestId);
 
             var response = Response(true);
             response.Data.Quote = quote;
@@ -63,11 +63,11 @@ namespace CysaRio.CoreLogic.Services {
         }
 
         public IServiceResponse SaveQuote(IServiceRequest request) {
-            var persisted = Locator.GetService<IQuotePersistence>();
+            var persistence = Locator.GetService<IQuotePersistence>();
 
             IQuote quote = request.Data.Quote;
 
-            persisted.SaveQuote(quote);
+            persistence.SaveQuote(quote);
             var response = Response(true);
 
             response.Data.Quote = quote;
@@ -84,18 +84,17 @@ namespace CysaRio.CoreLogic.Services {
             }
 
             var settings = Locator.GetService<ISettingPersistence>();
-            var defaultFromDate = settings.GetSetting<int>("FromDate");
 
             // The configured setting always replaces any FromDate the caller sent.
-            searchRequest.FromDate = defaultFromDate;
+            searchRequest.FromDate = settings.GetSetting<int>("FromDate");
 
             // Success stays false with an empty list unless the search returns a non-null result.
             var response = new ServiceResponse();
             response.Data.Quotes = new List<IQuote>(0);
             response.Success = false;
 
-            var persisted = Locator.GetService<IQuotePersistence>();
-            var quotes = persisted.Search(searchRequest);
+            var persistence = Locator.GetService<IQuotePersistence>();
+            var quotes = persistence.Search(searchRequest);
 
             if (quotes != null) {
                 response.Data.Quotes = quotes;
