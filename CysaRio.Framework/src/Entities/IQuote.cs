@@ -80,7 +80,7 @@ namespace CysaRio.Framework.Entities
         List<IAdditionalDriver> PossibleAdditionalDrivers { get; set; }
         bool PermissiveUse { get; set; }
         /// <summary>
-        /// Computed end of term, likely from EffectiveDate and Term; PolicyExpirationDate is stored
+        /// Computed end of term from EffectiveDate and Term; PolicyExpirationDate is stored
         /// separately.
         /// </summary>
         DateTimeOffset ExpirationDate();

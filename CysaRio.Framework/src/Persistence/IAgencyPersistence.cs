@@ -32,7 +32,7 @@ namespace CysaRio.Framework.Persistence
         /// </summary>
         IAgencyOffice SelectAgencyOffice(int agencyOfficeId, string agencyOfficeCode, int? agencyId);
 
-        List<IAgencyOffice> SelectAgencyOfficesByAgencyId(int agentId);
+        List<IAgencyOffice> SelectAgencyOfficesByAgencyId(int agencyId);
 
         void SaveProducer(IProducer producer);
 

@@ -35,7 +35,7 @@ namespace CysaRio.Framework.Persistence
         List<object> GetModifierTypes(int programId);
 
         /// <summary>
-        /// IMVRStatusTypes here matches GetMVRStatuses on ILookupDataProvder.
+        /// GetMVRStatusTypes here matches GetMVRStatuses on ILookupDataProvder.
         /// </summary>
         List<object> GetMVRStatusTypes();
 

@@ -117,11 +117,11 @@ namespace CysaRio.Framework.Persistence
 
         // Claimant
 
-        void InsertClaimant(IClaimant claim);
+        void InsertClaimant(IClaimant claimant);
 
-        void UpdateClaimant(IClaimant claim);
+        void UpdateClaimant(IClaimant claimant);
 
-        void SaveClaimant(IClaimant claim);
+        void SaveClaimant(IClaimant claimant);
 
         List<IClaimant> SelectClaimantsByClaimId(int claimId, bool showDeleted = false);
 

@@ -25,7 +25,7 @@ namespace CysaRio.Framework.Providers
 
         DataTable SelectAgencyOffice(int officeId, string officeCode, int? agencyId);
 
-        DataTable SelectAgencyOfficesByAgencyId(int agentId);
+        DataTable SelectAgencyOfficesByAgencyId(int agencyId);
 
         /// <summary>
         /// The argument order is officeId then agencyId, the reverse of
