@@ -241,7 +241,7 @@ RETURNS text LANGUAGE sql STABLE AS $$
     SELECT s.settingvalue FROM portal.applicationsettings s WHERE s.settingkey = $1;
 $$;
 
--- Read by the cloud-files job: Azurite on this machine.
+-- Read by AzureStoragePersistence: Azurite on this machine.
 INSERT INTO portal.applicationsettings (settingkey, settingvalue)
 VALUES ('AzureStorage.ConnectionString', 'UseDevelopmentStorage=true');
 
